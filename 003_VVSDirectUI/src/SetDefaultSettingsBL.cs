@@ -1,0 +1,29 @@
+using iutility;
+using System.Collections;
+using System.IO;
+
+namespace VVSDirectUI
+{
+    public class SetDefaultSettingsBL
+    {
+        public static void SetEnviroments()
+        {
+            string f = iutility.GblVal.AppPath + "\\cproperties.config";
+            if (!File.Exists(f))
+                return;
+            iutility.Properties.Load(f);
+            PropertiesBL Properties = new PropertiesBL();
+            Properties.LoadPropertyList();
+            DataMap Data = (DataMap)Properties.data;
+            Hashtable HashData = (Hashtable)Properties.savedata;
+            SetEnvBL SetEnv = new SetEnvBL();
+            SetEnv.SetEnv(Data);
+
+            foreach (DictionaryEntry j in HashData)
+            {
+                DataMap t = (DataMap)j.Value;
+                SetEnv.SetEnv(t);
+            }
+        }
+    }
+}
