@@ -376,7 +376,7 @@ namespace iutility
         /// </summary>
         public static string GetACRegistryKey()
         {
-            using (StreamReader r = new StreamReader(GblVal.AppPath + @"\CADdirektVVS.in"))
+            using (StreamReader r = new StreamReader(GblVal.AppPath + @"\IxdeRoVVS.in"))
             {
                 string line;
                 while ((line = r.ReadLine()) != null)
