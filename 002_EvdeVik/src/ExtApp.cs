@@ -7,7 +7,6 @@ using EvdeVik;
 using System.Diagnostics;
 using Teigha.Runtime;
 using Teigha.DatabaseServices;
-using Teigha.Geometry;
 
 namespace EvdeVik
 {

@@ -1,10 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using IxdeRo_BaseFunctions;
-using EvdeVik.common;
-using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.ApplicationServices;
-using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
 using System;
 using System.ComponentModel;
 

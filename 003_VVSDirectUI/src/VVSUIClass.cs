@@ -28,7 +28,8 @@ using System.Reflection;
 using iutility;
 using System.Xml;
 using Microsoft.Win32;
-using VVSdirektUI; 
+using VVSdirektUI;
+using EvdeVik;
 
 namespace VVSDirectUI
 {

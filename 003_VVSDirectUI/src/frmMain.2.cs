@@ -15,19 +15,15 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
-using ObjectARX.Geometry.Container;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO.Compression;
-using DotRas;
 using System.ServiceModel;
 
 using System.Management;
 using Microsoft.Win32;
 using System.Windows.Automation;
-using vvsreg;
 using System.Net.Http;
 using System.Globalization;
-using Security_Key;
 
 
 namespace VVSDirectUI

@@ -545,7 +545,7 @@ namespace VVSDirectUI
         /// </summary>
         private void execute_btnImport_Click()
         {
-            OpenFileDialog openFile = new OpenFileDialog();
+            System.Windows.Forms.OpenFileDialog openFile = new System.Windows.Forms.OpenFileDialog();
             openFile.InitialDirectory = iutility.GblVal.AppPath;
             openFile.Title = "Importera IxdeRo VVS LT Inställningar";
             openFile.DefaultExt = "config";

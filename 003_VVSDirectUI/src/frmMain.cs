@@ -9,7 +9,6 @@
  * should run before LoadValues, because LoadValues reads the class from the group box caption that
  * SetText writes.
  */
-using DotRas;
 using iutility;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.Devices;
@@ -29,7 +28,6 @@ using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using VVSDirectUI.Properties;
 
 namespace VVSDirectUI
 {

@@ -1,5 +1,6 @@
 /*
- * Dialog answers numbered 0 to 3, in order Yes, No, Cancel, Retry.
+ * Dialog answers numbered 0 to 4, in order Yes, No, Cancel, Retry, and None while no button was
+ * clicked.
  */
 namespace VVSdirektUI
 {
@@ -8,6 +9,7 @@ namespace VVSdirektUI
         Yes = 0,
         No = 1,
         Cancel = 2,
-        Retry = 3
+        Retry = 3,
+        None = 4
     }
 }

@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace VVSDirectUI { public class AcColorComboBox : ComboBox { public short ColorIndex { get; set; } } }

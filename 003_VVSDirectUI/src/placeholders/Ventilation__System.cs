@@ -1,0 +1,2 @@
+using System.Windows.Forms;
+namespace VVSDirectUI { public class Ventilation__System : UserControl { } }

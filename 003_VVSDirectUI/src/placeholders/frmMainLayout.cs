@@ -1,0 +1,1 @@
+namespace VVSDirectUI { public partial class frmMain { private void InitializeComponent() { } } }
