@@ -1,5 +1,3 @@
 using System.Windows.Forms;
 namespace VVSDirectUI { public class FrmDateInterrupt : Form { public FrmDateInterrupt() { } public FrmDateInterrupt(string msg) { } }
- public class frmIsAddress : Form { }
- public class frmIsolation : Form { } }
-namespace icondlg { public static class GblVal { public static string icondlgcommand = string.Empty; } public class icondlgBL { public static void Showicondlg() { } } }
+ public class frmIsAddress : Form { } }
