@@ -286,6 +286,7 @@ namespace VVSDirectUI
             IntPtr desktop = g.GetHdc();
             int LogicalScreenHeight = GetDeviceCaps(desktop, (int)10);
             int LogicalScreenWidth = GetDeviceCaps(desktop, (int)8);
+            g.ReleaseHdc(desktop);
             string resolution = LogicalScreenWidth.ToString() + " x " + LogicalScreenHeight.ToString();
             return resolution;
         }
@@ -306,6 +307,7 @@ namespace VVSDirectUI
                 int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)118);
                 int PhysicalScreenWidth = GetDeviceCaps(desktop, (int)117);
                 int DPI = GetDeviceCaps(desktop, (int)90);
+                g.ReleaseHdc(desktop);
 
                 // Each ratio divides one physical figure by one logical figure exactly as written
                 // here; only ScreenScalingFactorWidth is used in the choice below, and

@@ -1,2 +1,0 @@
-using System.Windows.Forms;
-namespace VVSDirectUI { public class AcColorComboBox : ComboBox { public short ColorIndex { get; set; } } }

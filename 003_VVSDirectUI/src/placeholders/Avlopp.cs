@@ -1,2 +1,0 @@
-using System.Windows.Forms;
-namespace VVSDirectUI { public class Avlopp : UserControl { } }

@@ -1,1 +1,0 @@
-namespace VVSDirectUI { public partial class frmMain { private void InitializeComponent() { } } }

@@ -1,2 +1,0 @@
-using System.Windows.Forms;
-namespace VVSdirektUI { public class frmNewDialog : Form { public Label lblLTSCALE = new Label(); public TextBox txtLTSCALE = new TextBox(); public frmNewDialog(string value) { } } }
