@@ -535,7 +535,7 @@ namespace VVSDirectUI
             // Keys are compared in lower case, so these Styr & Regler tab keys return without
             // storing anything, whatever their casing.
             if (pKey.ToLower() == "styr & regler 85" || pKey.ToLower() == "styr & regler 86" || 
-                pKey.ToLower() == "styr & regler 86" || pKey.ToLower() == "styr & regler 88" || pKey.ToLower() == "styr & regler 89" 
+                pKey.ToLower() == "styr & regler 87" || pKey.ToLower() == "styr & regler 88" || pKey.ToLower() == "styr & regler 89" 
                 || pKey.ToLower() == "styr & regler 810")
             {
                 return;

@@ -1,1 +1,0 @@
-namespace VVSDirectUI { [System.Serializable] public class IxdeRoRegistry { public string Address, BackDate, Black, CADProgram, CompanyName, DaysLeft, Email, Expired, Install, Password, Phone, Registered, RegisteredDate, SerialKey, TotalDays, TotalTrialDays, Use, UserName, WindowsUserName; } }

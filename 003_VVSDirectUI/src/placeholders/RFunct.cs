@@ -1,1 +1,0 @@
-namespace VVSDirectUI { public class RFunct { public static void WriteValue(Microsoft.Win32.RegistryKey k, string sub, string name, object value) { } public static string ReadValueHKUser(string sid, string sub, string name) { return null; } } }
