@@ -37,7 +37,7 @@ class Program
         }
         catch (Exception e)
         {
-            Console.WriteLine(entry + " failed: " + e.GetType().Name + ": " + e.Message);
+            Console.WriteLine(entry + " failed: " + e);
             return 1;
         }
         Console.WriteLine(entry + " done");
