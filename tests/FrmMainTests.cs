@@ -33,11 +33,10 @@ public class FrmMainTests : IDisposable
 
     public FrmMainTests()
     {
-        // LocalConfiguration as RunUI opens it (through reflection: this project does not reference System.Configuration).
+        // LocalConfiguration as RunUI opens it.
         string dll = typeof(frmMain).Assembly.Location;
-        Type manager = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
-        typeof(GblVal).GetField("LocalConfiguration").SetValue(null, manager.GetMethod("OpenExeConfiguration", new[] { typeof(string) }).Invoke(null, new object[] { dll }));
-        Func<string, string> setting = key => XDocument.Load(dll + ".config").Descendants("add").First(a => (string)a.Attribute("key") == key).Attribute("value").Value;
+        GblVal.LocalConfiguration = System.Configuration.ConfigurationManager.OpenExeConfiguration(dll);
+        Func<string, string> setting = key => GblVal.LocalConfiguration.AppSettings.Settings[key].Value;
         GblVal.ParentModuleName = iutility.GblVal.ParentModuleName = setting("ParentModuleName");
         GblVal.acadexe = iutility.GblVal.acadexe = setting("acadexe");
         timer.Tick += (s, e) =>
