@@ -13,7 +13,7 @@ class Program
     {
         Database drawing = new Database();
         HostApplicationServices.WorkingDatabase = drawing;
-        Application.DocumentManager.MdiActiveDocument = new Document(drawing);
+        Application.DocumentManager.MdiActiveDocument = new Document();
         IntellicadDotNetLoader.RunObjectsTable.Register("!IntelliCAD.Application", new IntelliCAD.Application());
 
         string entry = args.Length > 0 ? args[0] : string.Empty;

@@ -43,13 +43,6 @@ namespace Bricscad.ApplicationServices
     {
         public List<string> PostedCommands { get; } = new List<string>();
 
-        public Teigha.DatabaseServices.Database Database { get; }
-
-        public Document(Teigha.DatabaseServices.Database database)
-        {
-            Database = database;
-        }
-
         /// <summary>Queues a command line; the stand-in records it.</summary>
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
         {
@@ -108,7 +101,6 @@ namespace Teigha.DatabaseServices
     {
         internal readonly DBObject Target;
         internal ObjectId(DBObject target) { Target = target; }
-        public bool IsNull { get { return Target == null; } }
     }
 
     public abstract class DBObject

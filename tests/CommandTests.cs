@@ -15,7 +15,7 @@ public class CommandTests
     /// <summary>Runs the command while a timer picks symbol (null: Cancel) and returns what was posted.</summary>
     private static string[] Run(Func<int> command, string symbol, out string[] listed)
     {
-        Document document = new Document(new Teigha.DatabaseServices.Database());
+        Document document = new Document();
         Bricscad.ApplicationServices.Application.DocumentManager.MdiActiveDocument = document;
         string[] shown = null;
         using (Timer timer = new Timer { Interval = 100 })

@@ -358,7 +358,7 @@ public class FrmMainTests : IDisposable
         string manual = Path.Combine(folder, "IxdeRoVVSManual.exe"), started = Path.Combine(folder, "started");
         File.WriteAllText(manual, "#!/bin/sh\ntouch '" + started + "'\n");
         Process.Start("chmod", "+x \"" + manual + "\"").WaitForExit();
-        var document = new Bricscad.ApplicationServices.Document(new Teigha.DatabaseServices.Database());
+        var document = new Bricscad.ApplicationServices.Document();
         Bricscad.ApplicationServices.Application.DocumentManager.MdiActiveDocument = document;
         Open();
 

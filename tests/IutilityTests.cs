@@ -149,7 +149,7 @@ public class IutilityTests : IDisposable
     [Fact]
     public void HostCommandsAndVariables_ReachTheHost()
     {
-        Document doc = new Document(new Database());
+        Document doc = new Document();
         Application.DocumentManager.MdiActiveDocument = doc;
         DLLWraper.InvokesdsPostCommand2("_VVSTEST ");
         Assert.Equal(new[] { "_VVSTEST " }, doc.PostedCommands);
