@@ -186,7 +186,7 @@ public class FrmMainTests : IDisposable
     }
 
     [Fact]
-    public void OkRefusesEmptyNonNumberAndForbiddenValuesThenAppliesAndCloses()
+    public void OkRefusesEmptyNonNumberAndForbiddenValuesThenAppliesClosesAndReopensWithTheAppliedValues()
     {
         Open();
         TextBox duct = Ctl<TextBox>("HDDuctwid1");
@@ -234,11 +234,16 @@ public class FrmMainTests : IDisposable
         Assert.False(form.IsDisposed);
 
         Ctl("DET50").Text = "4.5";
+        Ctl<ComboBox>("TEXTFONT").SelectedItem = "Isocp";
         Click("btnok");
         Assert.Equal(6, messages.Count);
         Assert.True(form.IsDisposed);
         Assert.Equal("4.5", DLLWraper.zwcad_getenv("DET50"));
         Assert.Equal(Stored("SysName513"), DLLWraper.zwcad_getenv("SysName513"));
+
+        Open();
+        Assert.Equal("4.5", Ctl("DET50").Text);
+        Assert.Equal("Isocp", Ctl("TEXTFONT").Text);
     }
 
     [Fact]

@@ -34,10 +34,12 @@ namespace VVSDirectUI
 
         /// <summary>
         /// The name SetEnvBL sends a key under: "LAGER5300_V" is "5300-V", "LAGER5303" is "5303",
-        /// any other key its own name.
+        /// "TEXTFONT" is "VTEXTSTYLE" (the chosen style, under every host), any other key its own name.
         /// </summary>
         private static string HostName(string key)
         {
+            if (key == "TEXTFONT")
+                return "VTEXTSTYLE";
             if (key.StartsWith("LAGER") && key.Contains("_V"))
                 key = key.Replace("_V", "-V");
             return key.Replace("LAGER", "");
