@@ -1,7 +1,8 @@
 /*
  * The CAD host's part, and no more: sets up the stand-in host (a document with an empty drawing,
  * and an IntelliCAD instance registered for this process), then calls the add-in's entry point
- * named on the command line, as the host does when its command or Lisp function runs.
+ * named on the command line, as the host does when its command or Lisp function runs, then runs
+ * the message loop while a window that the entry point opened is still open.
  */
 using System;
 using Bricscad.ApplicationServices;
@@ -41,6 +42,10 @@ class Program
             return 1;
         }
         Console.WriteLine(entry + " done");
+        // A window the entry point left open stays usable for as long as it is open, as the host's
+        // message loop keeps it.
+        if (System.Windows.Forms.Application.OpenForms.Count > 0)
+            System.Windows.Forms.Application.Run(System.Windows.Forms.Application.OpenForms[0]);
         return 0;
     }
 }
