@@ -39,7 +39,7 @@ public class IutilityTests : IDisposable
     }
 
     [Fact]
-    public void TextHeightList_ReadsFileAndIsEmptyWithoutIt()
+    public void TextHeightList_ReadsFileAndFallsBackToBuiltInHeightsWithoutIt()
     {
         WriteHeights();
         DataMap map = DLLWraper.GetTexHeightList();
@@ -49,8 +49,11 @@ public class IutilityTests : IDisposable
             DLLWraper.currentHeightList.Select(h => h.DisplayMember + "|" + h.ValueMember + "|" + h.IsCustom));
 
         File.Delete(HeightFile);
-        Assert.Empty(DLLWraper.GetTexHeightList().Keys);
-        Assert.Empty(DLLWraper.currentHeightList);
+        map = DLLWraper.GetTexHeightList();
+        Assert.Equal(7, map.Keys.Length);
+        Assert.Equal("2.5", map["Texthöjd 2,5 mm"]);
+        Assert.Equal(7, DLLWraper.currentHeightList.Count);
+        Assert.Equal("Texthöjd 10,0 mm|10", DLLWraper.currentHeightList.Last().DisplayMember + "|" + DLLWraper.currentHeightList.Last().ValueMember);
     }
 
     [Fact]

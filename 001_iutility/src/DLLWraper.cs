@@ -448,12 +448,16 @@ namespace iutility
             {
                 return null;
             }
+            finally
+            {
+                lk.Close();
+            }
         }
 
         /// <summary>
         /// CreateSubKey opens the path or creates every missing level, so a write never fails for
         /// lack of a parent key. Errors from SetValue are swallowed, and the caller gets no signal
-        /// that the write did not happen.
+        /// that the write did not happen; the key is closed either way.
         /// </summary>
         public static void WriteValue(Microsoft.Win32.RegistryKey regGroup, string subKey, string KeyName, object Value)
         {
@@ -469,10 +473,13 @@ namespace iutility
             try
             {
                 rk.SetValue(KeyName, Value);
-                rk.Close();
             }
             catch
             { }
+            finally
+            {
+                rk.Close();
+            }
         }
 
         /// <summary>
@@ -852,8 +859,10 @@ namespace iutility
             }
             catch (System.Exception)
             {
-                // This path runs on any read failure, including a missing file. The returned map
-                // still holds only the entries read before the failure.
+                // This path runs on any read failure, including a missing file. The built-in
+                // heights below then replace whatever was read before the failure.
+                res = new DataMap();
+                currentHeightList = new List<HeightItem>();
                 XmlDocument doc = new XmlDocument();
                 string s = "<configuration><TextHeights><TextHeight DisplayText=\"Texthöjd 1,8 mm\">1.8</TextHeight>" +
                            "<TextHeight DisplayText=\"Texthöjd 2,5 mm\">2.5</TextHeight>" +
@@ -864,7 +873,12 @@ namespace iutility
                            "<TextHeight DisplayText=\"Texthöjd 10,0 mm\">10</TextHeight></TextHeights></configuration>";
                 doc.LoadXml(s);
                 XmlNodeList lst = doc.GetElementsByTagName("TextHeight");
-              
+                foreach (XmlNode node in lst)
+                {
+                    string displaytext = node.Attributes["DisplayText"].Value;
+                    res[displaytext] = node.InnerXml;
+                    currentHeightList.Add(new HeightItem { DisplayMember = displaytext, ValueMember = node.InnerXml });
+                }
             }
             return res;
         }

@@ -68,8 +68,8 @@ private void frmMain_Load(object sender, EventArgs e,string filename)
      savedata = getenv.savedata;
                 TEXTFONT.Items.Clear();
                 TEXTFONT.Items.AddRange(GetTextStyleList().ToArray());
-                // The LayLT and SysLT lists are emptied before they are refilled, so loading a
-                // second profile into the same dialog does not list each line type twice.
+                // The LayLT, SysLT and SysLTR lists are emptied before they are refilled, so
+                // loading a second profile into the same dialog does not list each line type twice.
                 systemSettings1.LayLT.Items.Clear();
                 systemSettings2.LayLT.Items.Clear();
                 systemSettings3.LayLT.Items.Clear();
@@ -91,6 +91,16 @@ private void frmMain_Load(object sender, EventArgs e,string filename)
                 systemSettings8.SysLT.Items.Clear();
                 systemSettings9.SysLT.Items.Clear();
                 systemSettings10.SysLT.Items.Clear();
+                systemSettings1.SysLTR.Items.Clear();
+                systemSettings2.SysLTR.Items.Clear();
+                systemSettings3.SysLTR.Items.Clear();
+                systemSettings4.SysLTR.Items.Clear();
+                systemSettings5.SysLTR.Items.Clear();
+                systemSettings6.SysLTR.Items.Clear();
+                systemSettings7.SysLTR.Items.Clear();
+                systemSettings8.SysLTR.Items.Clear();
+                systemSettings9.SysLTR.Items.Clear();
+                systemSettings10.SysLTR.Items.Clear();
                 // One list serves every line type combo; ToArray is called for each AddRange, so
                 // each control gets its own array of the same names.
                 List<string> linetypelist = GetLineTypeList();
@@ -148,7 +158,11 @@ private void frmMain_Load(object sender, EventArgs e,string filename)
                 systemSettings10.LayLT.Items.AddRange(linetypelist.ToArray());
      // Runs after every list is filled, so stored line type and font names have items to match. It
      // also runs before the handlers below are attached, so filling the fields from data does not
-     // call SaveValues for each field.
+     // call SaveValues for each field. A second load first detaches those of the first one, so
+     // they are not attached twice.
+     foreach (SystemSettings settings in new[] { systemSettings1, systemSettings2, systemSettings3, systemSettings4, systemSettings5, systemSettings6, systemSettings7, systemSettings8, systemSettings9, systemSettings10 })
+         foreach (Control field in new Control[] { settings.SysName, settings.SysCol, settings.SysLT, settings.SysLTW, settings.LayCol, settings.LayLT })
+             field.TextChanged -= SysName_TextChanged;
      DataMapToCtls();
                     // All six fields of each of the ten systemSettings controls share one handler.
                     // Any edit therefore saves the whole sub-tab selected at that moment through

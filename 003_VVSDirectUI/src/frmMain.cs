@@ -287,6 +287,7 @@ namespace VVSDirectUI
             int LogicalScreenHeight = GetDeviceCaps(desktop, (int)10);
             int LogicalScreenWidth = GetDeviceCaps(desktop, (int)8);
             g.ReleaseHdc(desktop);
+            g.Dispose();
             string resolution = LogicalScreenWidth.ToString() + " x " + LogicalScreenHeight.ToString();
             return resolution;
         }
@@ -308,10 +309,12 @@ namespace VVSDirectUI
                 int PhysicalScreenWidth = GetDeviceCaps(desktop, (int)117);
                 int DPI = GetDeviceCaps(desktop, (int)90);
                 g.ReleaseHdc(desktop);
+                g.Dispose();
 
-                // Each ratio divides one physical figure by one logical figure exactly as written
-                // here; only ScreenScalingFactorWidth is used in the choice below, and
-                // ScreenScalingFactorHeight is never returned.
+                // Index 117 gives the physical height and 118 the physical width, so each ratio
+                // divides a physical figure by the logical one of the same side, and a screen
+                // without scaling gives 1. Only ScreenScalingFactorWidth is used in the choice
+                // below, and ScreenScalingFactorHeight is never returned.
                 float ScreenScalingFactorWidth = (float)PhysicalScreenWidth / (float)LogicalScreenHeight;
                 float ScreenScalingFactorHeight = (float)PhysicalScreenHeight / (float)LogicalScreenWidth;
 
@@ -654,21 +657,21 @@ namespace VVSDirectUI
             {
                 // GetManifestResourceStream returns null when no resource has that name; the Read
                 // below then throws, and the outer catch reports it.
-                Stream streamZip = curAssembly.GetManifestResourceStream("IxdeRo_VVS_LT_Setup.BranddirektLT." + fileName);
-
-                FileStream sendFile = dirRef.OpenWrite();
-
-
-                byte[] buffer = new byte[4096];
-                int bytesRead;
-                // Copies in 4096-byte chunks until Read returns 0 at the end of the stream; only
-                // bytesRead bytes are written, so a short final chunk is not padded.
-                while ((bytesRead = streamZip.Read(buffer, 0, 4096)) > 0)
+                // using closes both streams also when the copy fails.
+                using (Stream streamZip = curAssembly.GetManifestResourceStream("IxdeRo_VVS_LT_Setup.BranddirektLT." + fileName))
+                using (FileStream sendFile = dirRef.OpenWrite())
                 {
-                    sendFile.Write(buffer, 0, bytesRead);
+                    byte[] buffer = new byte[4096];
+                    int bytesRead;
+                    // Copies in 4096-byte chunks until Read returns 0 at the end of the stream; only
+                    // bytesRead bytes are written, so a short final chunk is not padded.
+                    while ((bytesRead = streamZip.Read(buffer, 0, 4096)) > 0)
+                    {
+                        sendFile.Write(buffer, 0, bytesRead);
+                    }
+                    sendFile.Close();
+                    streamZip.Close();
                 }
-                sendFile.Close();
-                streamZip.Close();
             }
             catch (Exception ex)
             {
