@@ -176,22 +176,22 @@ namespace iutility
         /// value "2012" selects acad.exe; any other value, including an empty one, goes to
         /// accore.dll.
         /// </summary>
-        public static void InvokeacedPostCommand(string p)
+        public static void InvokeacedPostCommand(string cmd)
         {
 
             if (GblVal.Is64BitOperatingSystem)
             {
                 if (GblVal.acadexe == "2012")
-                    acedPostCommand2012x64(p);
+                    acedPostCommand2012x64(cmd);
                 else
-                    acedPostCommand2013x64(p);
+                    acedPostCommand2013x64(cmd);
             }
             else
             {
                 if (GblVal.acadexe == "2012")
-                    acedPostCommand2012(p);
+                    acedPostCommand2012(cmd);
                 else
-                    acedPostCommand2013(p);
+                    acedPostCommand2013(cmd);
             }
         }
 
@@ -236,26 +236,26 @@ namespace iutility
                     acedGetEnv2013(cenvariable, sb);
             }
         }
-        public static void InvokeacedGetVar(string p, System.Text.StringBuilder sb)
+        public static void InvokeacedGetVar(string varname, System.Text.StringBuilder sb)
         {
             if (GblVal.Is64BitOperatingSystem)
             {
-                acedGetVarx64(p, sb);
+                acedGetVarx64(varname, sb);
             }
             else
             {
-                acedGetVar(p, sb);
+                acedGetVar(varname, sb);
             }
         }
 
         /// <summary>
-        /// GetSystemVariable returns null for an unknown name, so a.ToString() throws here instead
+        /// GetSystemVariable returns null for an unknown name, so value.ToString() throws here instead
         /// of appending an empty string.
         /// </summary>
-        public static void Invokesds_GetVar(string p, System.Text.StringBuilder sb)
+        public static void Invokesds_GetVar(string varname, System.Text.StringBuilder sb)
         {
-            object a = Bricscad.ApplicationServices.Application.GetSystemVariable(p);
-            sb.Append(a.ToString());
+            object value = Bricscad.ApplicationServices.Application.GetSystemVariable(varname);
+            sb.Append(value.ToString());
         }
 
         /// <summary>
@@ -263,35 +263,35 @@ namespace iutility
         /// A key matching none of them falls back to the Brx16 import. Each test reads
         /// IxdeRoVVS.in again, so a key matching only v22 opens the file six times.
         /// </summary>
-        public static void Invokesds_getenv(string p, System.Text.StringBuilder sbST)
+        public static void Invokesds_getenv(string variable, System.Text.StringBuilder sb)
         {
             if (GetACRegistryKey().ToLower().Contains("v17"))
             {
-                bcadGetEnvV17(p, sbST);
+                bcadGetEnvV17(variable, sb);
             }
             else if (GetACRegistryKey().ToLower().Contains("v18"))
             {
-                bcadGetEnvV18(p, sbST);
+                bcadGetEnvV18(variable, sb);
             }
             else if (GetACRegistryKey().ToLower().Contains("v19"))
             {
-                bcadGetEnvV19(p, sbST);
+                bcadGetEnvV19(variable, sb);
             }
             else if (GetACRegistryKey().ToLower().Contains("v20"))
             {
-                bcadGetEnvV20(p, sbST);
+                bcadGetEnvV20(variable, sb);
             }
             else if (GetACRegistryKey().ToLower().Contains("v21"))
             {
-                bcadGetEnvV21(p, sbST);
+                bcadGetEnvV21(variable, sb);
             }
             else if (GetACRegistryKey().ToLower().Contains("v22"))
             {
-                bcadGetEnvV22(p, sbST);
+                bcadGetEnvV22(variable, sb);
             }
             else
             {
-                bcadGetEnv(p, sbST);
+                bcadGetEnv(variable, sb);
             } 
         }
 
@@ -486,15 +486,15 @@ namespace iutility
         /// The 64-bit branch needs IxdeRoVVS64.arx and the 32-bit branch needs IxdeRoVVS32.arx.
         /// Both must be loadable by name from the host process.
         /// </summary>
-        public static void InvokeacedSetVar(string p, double p_2)
+        public static void InvokeacedSetVar(string varname, double value)
         {
             if (GblVal.Is64BitOperatingSystem)
             {
-                acedSetVarx64(p, p_2);
+                acedSetVarx64(varname, value);
             }
             else
             {
-                acedSetVar(p, p_2);
+                acedSetVar(varname, value);
             }
         }
 
@@ -502,30 +502,30 @@ namespace iutility
         /// The value is boxed as a double. A system variable of integer or string type may reject
         /// it at run time.
         /// </summary>
-        public static void Invokesds_SetVar(string p, double p_2)
+        public static void Invokesds_SetVar(string varname, double value)
         {   
-            Bricscad.ApplicationServices.Application.SetSystemVariable(p, p_2);
+            Bricscad.ApplicationServices.Application.SetSystemVariable(varname, value);
         }
 
-        public static void Invokeads_SetTextStyle(string p, StringBuilder sb)
+        public static void Invokeads_SetTextStyle(string varname, StringBuilder sb)
         {
             if (GblVal.Is64BitOperatingSystem)
             {
-                ads_SetTextStylex64(p, sb);
+                ads_SetTextStylex64(varname, sb);
             }
             else
             {
-                ads_SetTextStyle(p, sb);
+                ads_SetTextStyle(varname, sb);
             }
         }
 
         /// <summary>
-        /// The style name travels as the system variable value. The variable named by p must accept
+        /// The style name travels as the system variable value. The variable named by varname must accept
         /// a string.
         /// </summary>
-        public static void Invokesds_SetTextStyle(string p, StringBuilder sb)
+        public static void Invokesds_SetTextStyle(string varname, StringBuilder sb)
         {
-            Bricscad.ApplicationServices.Application.SetSystemVariable(p, sb.ToString());
+            Bricscad.ApplicationServices.Application.SetSystemVariable(varname, sb.ToString());
         }
 
         #endregion
@@ -550,8 +550,8 @@ namespace iutility
             Database db = HostApplicationServices.WorkingDatabase;
             using (Transaction trans = db.TransactionManager.StartTransaction())
             {
-                TextStyleTable lt = (TextStyleTable)trans.GetObject(db.TextStyleTableId, OpenMode.ForRead);
-                foreach (ObjectId ob in lt)
+                TextStyleTable styleTable = (TextStyleTable)trans.GetObject(db.TextStyleTableId, OpenMode.ForRead);
+                foreach (ObjectId ob in styleTable)
                 {
 
                     TextStyleTableRecord tr = (TextStyleTableRecord)trans.GetObject(ob, OpenMode.ForRead);
@@ -564,38 +564,38 @@ namespace iutility
                 // second style.
                 if (lst.Where(s => s.ToLower() == "arial").ToArray().Length == 0)
                 {
-                    lt.UpgradeOpen();
-                    TextStyleTableRecord ltr = new TextStyleTableRecord();
-                    ltr.Name = "Arial";
-                    lt.Add(ltr);
+                    styleTable.UpgradeOpen();
+                    TextStyleTableRecord style = new TextStyleTableRecord();
+                    style.Name = "Arial";
+                    styleTable.Add(style);
                     // A text height of 0 leaves the style height unfixed, so each text object
                     // supplies its own height.
-                    ltr.TextSize = 0.0;
-                    ltr.FileName = @"arial.ttf";
-                    lst.Add(ltr.Name);
-                    trans.AddNewlyCreatedDBObject(ltr, true);
+                    style.TextSize = 0.0;
+                    style.FileName = @"arial.ttf";
+                    lst.Add(style.Name);
+                    trans.AddNewlyCreatedDBObject(style, true);
                 }
                 if (lst.Where(s => s.ToLower() == "isocp").ToArray().Length == 0)
                 {
-                    lt.UpgradeOpen();
-                    TextStyleTableRecord ltr = new TextStyleTableRecord();
-                    ltr.Name = "Isocp";
-                    lt.Add(ltr);
-                    ltr.TextSize = 0.0;
-                    ltr.FileName = @"isocp.shx";
-                    lst.Add(ltr.Name);
-                    trans.AddNewlyCreatedDBObject(ltr, true);
+                    styleTable.UpgradeOpen();
+                    TextStyleTableRecord style = new TextStyleTableRecord();
+                    style.Name = "Isocp";
+                    styleTable.Add(style);
+                    style.TextSize = 0.0;
+                    style.FileName = @"isocp.shx";
+                    lst.Add(style.Name);
+                    trans.AddNewlyCreatedDBObject(style, true);
                 }
                 if (lst.Where(s => s.ToLower() == "isocp2").ToArray().Length == 0)
                 {
-                    lt.UpgradeOpen();
-                    TextStyleTableRecord ltr = new TextStyleTableRecord();
-                    ltr.Name = "Isocp2";
-                    lt.Add(ltr);
-                    ltr.TextSize = 0.0;
-                    ltr.FileName = @"isocp2.shx";
-                    lst.Add(ltr.Name);
-                    trans.AddNewlyCreatedDBObject(ltr, true);
+                    styleTable.UpgradeOpen();
+                    TextStyleTableRecord style = new TextStyleTableRecord();
+                    style.Name = "Isocp2";
+                    styleTable.Add(style);
+                    style.TextSize = 0.0;
+                    style.FileName = @"isocp2.shx";
+                    lst.Add(style.Name);
+                    trans.AddNewlyCreatedDBObject(style, true);
                 }
                 // The commit is required, or the added styles would be rolled back when the
                 // transaction is disposed.
