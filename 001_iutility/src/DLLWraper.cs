@@ -364,8 +364,7 @@ namespace iutility
         public static string zwcad_getenv(string variable)
         {
             string regpath = @"Software\ZWSOFT\ZWCAD\2015\en-US\Settings\UserConfig\Config";
-            string v = ReadValue(Registry.CurrentUser, regpath, variable);
-            return v;
+            return ReadValue(Registry.CurrentUser, regpath, variable);
         }
 
         /// <summary>
@@ -406,8 +405,7 @@ namespace iutility
         public static string acad_getenv(string variable)
         {
             string regpath = GetACRegistryKey() + @"\FixedProfile\General";
-            string v = ReadValue(Registry.CurrentUser, regpath, variable);
-            return v;
+            return ReadValue(Registry.CurrentUser, regpath, variable);
         }
 
         public static void bcad_setenv(string variable, string value)
@@ -423,8 +421,7 @@ namespace iutility
         public static string bcad_getenv(string variable)
         {
             string regpath = GetACRegistryKey() + @"\Environment";
-            string v = ReadValue(Registry.CurrentUser, regpath, variable);
-            return v;
+            return ReadValue(Registry.CurrentUser, regpath, variable);
         }
 
         /// <summary>
@@ -532,8 +529,7 @@ namespace iutility
         
         static public B.AcadApplication GetBCADApplication()
         {
-            B.AcadApplication app = (B.AcadApplication)Bricscad.ApplicationServices.Application.AcadApplication;
-            return app;
+            return (B.AcadApplication)Bricscad.ApplicationServices.Application.AcadApplication;
         }
 
 
@@ -772,8 +768,7 @@ namespace iutility
                     {
                         node.InnerXml = value;
                         // Uses a decimal comma. For example, value "4.5" gives "Texthöjd 4,5 mm".
-                        string _ndisplaytext = "Texthöjd " + value.Replace(".",",") + " mm";
-                        node.Attributes["DisplayText"].Value = _ndisplaytext;
+                        node.Attributes["DisplayText"].Value = "Texthöjd " + value.Replace(".",",") + " mm";
                     }
                     sb.AppendLine(node.OuterXml);
                 }
