@@ -248,8 +248,7 @@ namespace VVSDirectUI
             ulong tmpRAM = ulong.Parse(CI.TotalPhysicalMemory.ToString());
             // Integer division by 1024 cubed truncates: 17179869184 bytes gives "16 GB", and 8.5
             // GiB would show as "8 GB".
-            string stRAM = Convert.ToString((tmpRAM / 1073741824).ToString() + " GB");
-            return stRAM;
+            return (tmpRAM / 1073741824).ToString() + " GB";
         }
         #endregion
 
@@ -269,10 +268,7 @@ namespace VVSDirectUI
             double tmpHD = d.AvailableFreeSpace * 1.0 / (1024.0 * 1024 * 1024);
             // The "0.00" format rounds to two decimals and uses the current culture's decimal
             // separator, so the text may show a comma.
-            string freespace = String.Format("{0:0.00}", tmpHD) + " GB";
-
-            string stHD = Convert.ToString(freespace);
-            return stHD;
+            return String.Format("{0:0.00}", tmpHD) + " GB";
         }
         #endregion
 
@@ -284,12 +280,11 @@ namespace VVSDirectUI
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
-            int LogicalScreenHeight = GetDeviceCaps(desktop, (int)10);
-            int LogicalScreenWidth = GetDeviceCaps(desktop, (int)8);
+            int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
+            int LogicalScreenWidth = GetDeviceCaps(desktop, 8);
             g.ReleaseHdc(desktop);
             g.Dispose();
-            string resolution = LogicalScreenWidth.ToString() + " x " + LogicalScreenHeight.ToString();
-            return resolution;
+            return LogicalScreenWidth.ToString() + " x " + LogicalScreenHeight.ToString();
         }
 
         /// <summary>
@@ -303,11 +298,11 @@ namespace VVSDirectUI
             {
                 Graphics g = Graphics.FromHwnd(IntPtr.Zero);
                 IntPtr desktop = g.GetHdc();
-                int LogicalScreenHeight = GetDeviceCaps(desktop, (int)10);
-                int LogicalScreenWidth = GetDeviceCaps(desktop, (int)8);
-                int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)118);
-                int PhysicalScreenWidth = GetDeviceCaps(desktop, (int)117);
-                int DPI = GetDeviceCaps(desktop, (int)90);
+                int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
+                int LogicalScreenWidth = GetDeviceCaps(desktop, 8);
+                int PhysicalScreenHeight = GetDeviceCaps(desktop, 118);
+                int PhysicalScreenWidth = GetDeviceCaps(desktop, 117);
+                int DPI = GetDeviceCaps(desktop, 90);
                 g.ReleaseHdc(desktop);
                 g.Dispose();
 
@@ -315,12 +310,12 @@ namespace VVSDirectUI
                 // divides a physical figure by the logical one of the same side, and a screen
                 // without scaling gives 1. Only ScreenScalingFactorWidth is used in the choice
                 // below, and ScreenScalingFactorHeight is never returned.
-                float ScreenScalingFactorWidth = (float)PhysicalScreenWidth / (float)LogicalScreenHeight;
-                float ScreenScalingFactorHeight = (float)PhysicalScreenHeight / (float)LogicalScreenWidth;
+                float ScreenScalingFactorWidth = (float)PhysicalScreenWidth / LogicalScreenHeight;
+                float ScreenScalingFactorHeight = (float)PhysicalScreenHeight / LogicalScreenWidth;
 
                 // 96 is the reference DPI, so a reading of 144 gives 144 / 96 = 1.5, and a reading
                 // of 96 gives 1, which falls through to the final return of 1.
-                float ScreenScalingFactorDPI = (int)DPI / 96f;
+                float ScreenScalingFactorDPI = DPI / 96f;
 
                 if (ScreenScalingFactorWidth > 1)
                 {
