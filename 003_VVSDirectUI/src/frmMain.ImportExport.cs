@@ -57,7 +57,7 @@ namespace VVSDirectUI
                 // Only the last word of each entry is used, as a numeric suffix that must directly
                 // follow ctl.Name in variablename; the entry's text then picks which system button
                 // to click.
-                string[] towh = { "Avlopp 51", "Tappvatten 52", "Sprinkler 53", "Gas/Tryckluft 54", "Kyla 55", "Värme 56", "Ventilation 57", "Styr & Regler 8" , "KNX 58" };
+                string[] systemKeys = { "Avlopp 51", "Tappvatten 52", "Sprinkler 53", "Gas/Tryckluft 54", "Kyla 55", "Värme 56", "Ventilation 57", "Styr & Regler 8" , "KNX 58" };
                 string[] arr = { "1", "2", "3", "4", "5", "6", "7", "8" , "9", "10" };
                 string variablename1;
 
@@ -65,50 +65,50 @@ namespace VVSDirectUI
                 // tells which system button must be clicked before the field can be shown.
                 if (tag == "layer")
                 {
-                    string parentnmae = ctl.Parent.Parent.Name;
+                    string parentname = ctl.Parent.Parent.Name;
                     bool flag = false;
-                    if (parentnmae == "avlopp1")
+                    if (parentname == "avlopp1")
                     {
                         flag = true;
                         btnAvlopp_Click(null, null);
                     }
-                    else if (parentnmae == "tappvattensystem1")
+                    else if (parentname == "tappvattensystem1")
                     {
                         flag = true;
                         btnTappvattensystem_Click(null, null);
                     }
-                    else if (parentnmae == "sprinkler_System1")
+                    else if (parentname == "sprinkler_System1")
                     {
                         flag = true;
                         btnSprinklerSystem_Click(null, null);
                     }
-                    else if (parentnmae == "gas_tryckluft_System1")
+                    else if (parentname == "gas_tryckluft_System1")
                     {
                         flag = true;
                         btnGastryckluftSystem_Click(null, null);
 
                     }
-                    else if (parentnmae == "kylsystem1")
+                    else if (parentname == "kylsystem1")
                     {
                         flag = true;
                         btnKylsystem_Click(null, null);
                     }
-                    else if (parentnmae == "värmesystem1")
+                    else if (parentname == "värmesystem1")
                     {
                         flag = true;
                         btnVärmesystem_Click(null, null);
                     }
-                    else if (parentnmae == "ventilation__System1")
+                    else if (parentname == "ventilation__System1")
                     {
                         flag = true;
                         btnVentilationSystem_Click(null, null);
                     }
-                    else if (parentnmae == "styrsystem1")
+                    else if (parentname == "styrsystem1")
                     {
                         flag = true;
                         btnStyrsystem_Click(null, null);
                     }
-                    else if (parentnmae == "knx1")
+                    else if (parentname == "knx1")
                     {
                         flag = true;
                         btnKNXSystem_Click(null, null);
@@ -162,7 +162,7 @@ namespace VVSDirectUI
                 // Tries each system suffix in order. For example, with ctl.Name "X" and
                 // variablename "X513", the "Avlopp 51" entry matches because "X513" starts with
                 // "X51".
-                foreach (var word in towh)
+                foreach (var word in systemKeys)
                 {
                     string word1 = word.Split(' ').Last();
                     variablename1 = ctl.Name + word.Split(' ').Last();
@@ -192,9 +192,9 @@ namespace VVSDirectUI
                         variablename1 = ctl.Name;
                     }
 
-                    string[] specailstr = { "SysName", "LayCol", "SysCol", "LayLT", "SysLT", "LayDetD", "LayColD", "SysColC" };
+                    string[] specialstr = { "SysName", "LayCol", "SysCol", "LayLT", "SysLT", "LayDetD", "LayColD", "SysColC" };
 
-                    var specialarr = specailstr.Where(s => variablename.StartsWith(s)).ToArray();
+                    var specialarr = specialstr.Where(s => variablename.StartsWith(s)).ToArray();
                     // For names starting with one of these prefixes and ending in "10", the last
                     // character alone would give 0, so the class tab is set to 10 instead.
                     if (specialarr.Length > 0 && variablename.EndsWith("10"))
@@ -205,7 +205,7 @@ namespace VVSDirectUI
                     bool flag = false;
 
                     // The system is chosen by the words in the matched entry, checked in the same
-                    // order as the towh array.
+                    // order as the systemKeys array.
                     if (word.Contains("Avlopp"))
                     {
                         flag = true;
@@ -295,7 +295,7 @@ namespace VVSDirectUI
         /// </summary>
         private void SetFocus(Control ctrl)
         {
-            Control hat = ctrl;
+            Control target = ctrl;
             List<Control> lst = new List<Control>();
             // Collects ancestors up to, not including, the parent named "frmmain" in any case; the
             // control must sit below such a parent for the climb to end.
@@ -325,21 +325,21 @@ namespace VVSDirectUI
             }
             // The target is focused only after every enclosing tab page has been selected, since a
             // control on a hidden page cannot show focus.
-            hat.Focus();
-            hat.Select();
-            if (hat.GetType() == typeof(System.Windows.Forms.TextBox))
+            target.Focus();
+            target.Select();
+            if (target.GetType() == typeof(System.Windows.Forms.TextBox))
             {
-                ((TextBox)hat).SelectionStart = 0;
-                ((TextBox)hat).SelectionLength = hat.Text.Length;
+                ((TextBox)target).SelectionStart = 0;
+                ((TextBox)target).SelectionLength = target.Text.Length;
             }
-            else if (hat.GetType() == typeof(System.Windows.Forms.ComboBox))
+            else if (target.GetType() == typeof(System.Windows.Forms.ComboBox))
             {
-                ((ComboBox)hat).SelectionStart = 0;
-                ((ComboBox)hat).SelectionLength = hat.Text.Length;
+                ((ComboBox)target).SelectionStart = 0;
+                ((ComboBox)target).SelectionLength = target.Text.Length;
             }
             // ActiveControl is set last so the form's active control ends as the target rather
             // than one of its containers.
-            this.ActiveControl = hat;
+            this.ActiveControl = target;
         }
 
         private void btncancel_Click(object sender, System.EventArgs e)
@@ -400,13 +400,13 @@ namespace VVSDirectUI
             Cursor.Current = Cursors.Arrow;
 
 
-            System.Windows.Forms.SaveFileDialog openFile = new System.Windows.Forms.SaveFileDialog();
-            openFile.InitialDirectory = "C:\\";
-            openFile.Title = "Exportera IxdeRo VVS LT Inställningar";
-            openFile.Filter = "*.config|*.config";
-            openFile.DefaultExt = "config";
+            System.Windows.Forms.SaveFileDialog saveFile = new System.Windows.Forms.SaveFileDialog();
+            saveFile.InitialDirectory = "C:\\";
+            saveFile.Title = "Exportera IxdeRo VVS LT Inställningar";
+            saveFile.Filter = "*.config|*.config";
+            saveFile.DefaultExt = "config";
 
-            if (openFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (saveFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Values are read from each settings group box and from the first child control of
                 // every system panel, which holds that system's fields, and merged into one
@@ -428,7 +428,7 @@ namespace VVSDirectUI
                 dmCtls.Append(DataConverter.CtlsToDataMap(this.ventilation__System1.Controls[0].Controls));
                 dmCtls.Append(DataConverter.CtlsToDataMap(this.styrsystem1.Controls[0].Controls));
                 dmCtls.Append(DataConverter.CtlsToDataMap(this.groupdefaults.Controls));
-                FileInfo fInfo = new FileInfo(openFile.FileName);
+                FileInfo fInfo = new FileInfo(saveFile.FileName);
                 // The profile name is the chosen file name with ".config" removed, so
                 // "Projekt.config" is saved as profile "Projekt".
                 dmCtls["VPROFILE"] = fInfo.Name.Replace(".config", string.Empty);
@@ -437,10 +437,10 @@ namespace VVSDirectUI
                 dmCtls["RORTYP"] = ritningmedLine.Checked ? "Line" : ritningmedPLine.Checked ? "PLine" : "PLine";
                 // The control values are written first, then every DataMap held in savedata is
                 // appended to the same file.
-                SaveBL.SaveProperties(openFile.FileName, dmCtls);
+                SaveBL.SaveProperties(saveFile.FileName, dmCtls);
                 foreach (DictionaryEntry entry in savedata)
                 {
-                    SaveBL.AppendProperties(openFile.FileName, (DataMap)entry.Value);
+                    SaveBL.AppendProperties(saveFile.FileName, (DataMap)entry.Value);
                 }
                 Cursor = Cursors.Arrow;
                 // Only a Yes answer from this dialog calls btnok_Click again, this time with the
@@ -450,7 +450,7 @@ namespace VVSDirectUI
                 if (result1 == DialogResult.Yes)
                 {
                     systeminstallningen.Close();
-                    this.btnok_Click(false, openFile.FileName);
+                    this.btnok_Click(false, saveFile.FileName);
                 }
             }
         }
@@ -584,12 +584,12 @@ namespace VVSDirectUI
                 {
                     // Only the first APPLICATION element is checked, and its VALUE attribute must
                     // equal GblVal.vvscaption ignoring case.
-                    System.Xml.XmlAttribute v = NodeList[0].Attributes["VALUE"];
-                    if (v == null)
+                    System.Xml.XmlAttribute vNodeAttribute = NodeList[0].Attributes["VALUE"];
+                    if (vNodeAttribute == null)
                     {
                         MessageBox.Show("Felaktig fil för  "+GblVal.vvscaption+" Värdet i attributet är inte giltigt.", GblVal.productname);
                     }
-                    else if (!v.Value.ToLower().Equals(GblVal.vvscaption.ToLower()))
+                    else if (!vNodeAttribute.Value.ToLower().Equals(GblVal.vvscaption.ToLower()))
                     {
                         MessageBox.Show("Felaktig fil för  "+GblVal.vvscaption, GblVal.productname);
                     }

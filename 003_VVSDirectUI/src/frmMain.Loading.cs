@@ -488,21 +488,21 @@ private void frmMain_Load(object sender, EventArgs e,string filename)
 
             // Trailing zeros are removed only when the text has a decimal point: "1.500" becomes
             // "1.5", "2.000" becomes "2", and "10" stays "10". An exception falls back to "1".
-            var keep = string.Empty;
+            var linetypeScale = string.Empty;
             try
             {
 
                 if (VLTSCALEFACTOR.Text.Contains("."))
-                    keep = VLTSCALEFACTOR.Text.Trim().TrimEnd('0').TrimEnd('.');
+                    linetypeScale = VLTSCALEFACTOR.Text.Trim().TrimEnd('0').TrimEnd('.');
                 else
-                    keep = VLTSCALEFACTOR.Text.Trim();
+                    linetypeScale = VLTSCALEFACTOR.Text.Trim();
                 GblVal.AppendLog(VLTSCALEFACTOR.Text);
-                GblVal.AppendLog("checking" + keep);
+                GblVal.AppendLog("checking" + linetypeScale);
 
             }
             catch (Exception ex)
             {
-                keep= "1";
+                linetypeScale= "1";
             }
             // GblVal.Manual is true only while the two preset combos are being set, and is cleared
             // at the end of this method.
@@ -514,15 +514,15 @@ private void frmMain_Load(object sender, EventArgs e,string filename)
                     // A value that is not a preset shows "?" in the combo, and the real value
                     // appears in the label next to it. For example, "1.5" missing from the list
                     // gives "?" and "= 1.5".
-                    if (!VLTSCALEFACTOROLD.Items.Contains(keep))
+                    if (!VLTSCALEFACTOROLD.Items.Contains(linetypeScale))
                     {
                         VLTSCALEFACTOROLD.Text = "?";
-                        lblLTSQuestion.Text = "= " + keep;
+                        lblLTSQuestion.Text = "= " + linetypeScale;
                         lblLTSQuestion.Visible = true;
                     }
                     else
                     {
-                        VLTSCALEFACTOROLD.Text = keep;
+                        VLTSCALEFACTOROLD.Text = linetypeScale;
                         lblLTSQuestion.Visible = false;
                     }
 

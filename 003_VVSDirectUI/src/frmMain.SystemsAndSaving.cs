@@ -648,8 +648,8 @@ namespace VVSDirectUI
             try
             {
                 // The twelve characters checked one at a time with ordinal string Contains.
-                string[] arr1 = new string[] { "<", ">", "/", "\\", "\"", ":", ";", "?", "*", "|", "=", "'" };
-                foreach (string a in arr1)
+                string[] forbiddenChars = new string[] { "<", ">", "/", "\\", "\"", ":", ";", "?", "*", "|", "=", "'" };
+                foreach (string a in forbiddenChars)
                 {
                     if (value.Contains(a))
                     {

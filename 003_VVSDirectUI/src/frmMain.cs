@@ -300,26 +300,26 @@ namespace VVSDirectUI
                 IntPtr desktop = g.GetHdc();
                 int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
                 int LogicalScreenWidth = GetDeviceCaps(desktop, 8);
-                int PhysicalScreenHeight = GetDeviceCaps(desktop, 118);
-                int PhysicalScreenWidth = GetDeviceCaps(desktop, 117);
+                int PhysicalScreenWidth = GetDeviceCaps(desktop, 118);
+                int PhysicalScreenHeight = GetDeviceCaps(desktop, 117);
                 int DPI = GetDeviceCaps(desktop, 90);
                 g.ReleaseHdc(desktop);
                 g.Dispose();
 
                 // Index 117 gives the physical height and 118 the physical width, so each ratio
                 // divides a physical figure by the logical one of the same side, and a screen
-                // without scaling gives 1. Only ScreenScalingFactorWidth is used in the choice
-                // below, and ScreenScalingFactorHeight is never returned.
-                float ScreenScalingFactorWidth = (float)PhysicalScreenWidth / LogicalScreenHeight;
-                float ScreenScalingFactorHeight = (float)PhysicalScreenHeight / LogicalScreenWidth;
+                // without scaling gives 1. Only ScreenScalingFactorHeight is used in the choice
+                // below, and ScreenScalingFactorWidth is never returned.
+                float ScreenScalingFactorHeight = (float)PhysicalScreenHeight / LogicalScreenHeight;
+                float ScreenScalingFactorWidth = (float)PhysicalScreenWidth / LogicalScreenWidth;
 
                 // 96 is the reference DPI, so a reading of 144 gives 144 / 96 = 1.5, and a reading
                 // of 96 gives 1, which falls through to the final return of 1.
                 float ScreenScalingFactorDPI = DPI / 96f;
 
-                if (ScreenScalingFactorWidth > 1)
+                if (ScreenScalingFactorHeight > 1)
                 {
-                    return ScreenScalingFactorWidth;
+                    return ScreenScalingFactorHeight;
                 }
                 else
                 {
@@ -617,20 +617,20 @@ namespace VVSDirectUI
         /// </summary>
         private void readRes(string fileName, string desPath, Assembly curAssembly)
         {
-            FileInfo dirRef = new FileInfo(desPath + "\\" + fileName);
+            FileInfo targetFile = new FileInfo(desPath + "\\" + fileName);
 
-            if (!dirRef.Directory.Exists)
+            if (!targetFile.Directory.Exists)
             {
-                dirRef.Directory.Create();
+                targetFile.Directory.Create();
             }
-            if (dirRef.Exists)
+            if (targetFile.Exists)
             {
                 try
                 {
                     // IOException and other failures show a message and stop the method, but an
                     // UnauthorizedAccessException is swallowed, and the method goes on to try the
                     // write anyway.
-                    dirRef.Delete();
+                    targetFile.Delete();
                 }
                 catch (IOException ex)
                 {
@@ -653,19 +653,19 @@ namespace VVSDirectUI
                 // GetManifestResourceStream returns null when no resource has that name; the Read
                 // below then throws, and the outer catch reports it.
                 // using closes both streams also when the copy fails.
-                using (Stream streamZip = curAssembly.GetManifestResourceStream("IxdeRo_VVS_LT_Setup.BranddirektLT." + fileName))
-                using (FileStream sendFile = dirRef.OpenWrite())
+                using (Stream resourceStream = curAssembly.GetManifestResourceStream("IxdeRo_VVS_LT_Setup.BranddirektLT." + fileName))
+                using (FileStream sendFile = targetFile.OpenWrite())
                 {
                     byte[] buffer = new byte[4096];
                     int bytesRead;
                     // Copies in 4096-byte chunks until Read returns 0 at the end of the stream; only
                     // bytesRead bytes are written, so a short final chunk is not padded.
-                    while ((bytesRead = streamZip.Read(buffer, 0, 4096)) > 0)
+                    while ((bytesRead = resourceStream.Read(buffer, 0, 4096)) > 0)
                     {
                         sendFile.Write(buffer, 0, bytesRead);
                     }
                     sendFile.Close();
-                    streamZip.Close();
+                    resourceStream.Close();
                 }
             }
             catch (Exception ex)
