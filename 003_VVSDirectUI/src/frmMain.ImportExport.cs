@@ -446,8 +446,7 @@ namespace VVSDirectUI
                 // Only a Yes answer from this dialog calls btnok_Click again, this time with the
                 // exported file path.
                 Systeminstallningen systeminstallningen = new Systeminstallningen();
-                DialogResult result1 = systeminstallningen.ShowDialog();
-                if (result1 == DialogResult.Yes)
+                if (systeminstallningen.ShowDialog() == DialogResult.Yes)
                 {
                     systeminstallningen.Close();
                     this.btnok_Click(false, saveFile.FileName);
@@ -515,8 +514,7 @@ namespace VVSDirectUI
                 }
                 Cursor = Cursors.Arrow;
                 Systeminstallningen systeminstallningen = new Systeminstallningen();
-                DialogResult result1 = systeminstallningen.ShowDialog();
-                if (result1 == DialogResult.Yes)
+                if (systeminstallningen.ShowDialog() == DialogResult.Yes)
                 {
                     systeminstallningen.Close();
                     this.btnok_Click(false, ofn.file);
