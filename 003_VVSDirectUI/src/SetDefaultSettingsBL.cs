@@ -14,8 +14,8 @@ namespace VVSDirectUI
             iutility.Properties.Load(f);
             PropertiesBL Properties = new PropertiesBL();
             Properties.LoadPropertyList();
-            DataMap Data = (DataMap)Properties.data;
-            Hashtable HashData = (Hashtable)Properties.savedata;
+            DataMap Data = Properties.data;
+            Hashtable HashData = Properties.savedata;
             SetEnvBL SetEnv = new SetEnvBL();
             SetEnv.SetEnv(Data);
 

@@ -121,8 +121,7 @@ namespace VVSDirectUI
                             if (GblVal.ParentModuleName.ToLower().Equals("acad") == true)
                             {
                                 GblVal.acadLT_setenv(envvalue, realvalue);
-                                string convstr = envvalue;
-                                var shortstr = getShortName(convstr);
+                                var shortstr = getShortName(envvalue);
                                 if (shortstr != null)
                                 {
                                     GblVal.acadLT_setenv(shortstr, realvalue);
