@@ -12,10 +12,10 @@ namespace VVSDirectUI
             if (!File.Exists(f))
                 return;
             iutility.Properties.Load(f);
-            PropertiesBL Properties = new PropertiesBL();
-            Properties.LoadPropertyList();
-            DataMap Data = Properties.data;
-            Hashtable HashData = Properties.savedata;
+            PropertiesBL propertiesBL = new PropertiesBL();
+            propertiesBL.LoadPropertyList();
+            DataMap Data = propertiesBL.data;
+            Hashtable HashData = propertiesBL.savedata;
             SetEnvBL SetEnv = new SetEnvBL();
             SetEnv.SetEnv(Data);
 

@@ -90,24 +90,24 @@ namespace VVSDirectUI
                     // throw is outside every try block.
                     FieldInfo toProperty = toProperties.Where(ifield => Convert.ToString(ifield.GetValue(to)) == data.Keys[i]).SingleOrDefault();
                     string envitemname = string.Empty;
-                    string envvalue = string.Empty;
+                    string envname = string.Empty;
                     string realvalue = string.Empty;
                     if (toProperty != null)
                     {
                         try
                         {
                             envitemname = toProperty.Name;
-                            // realvalue is the user's entry stored under the key; envvalue becomes
+                            // realvalue is the user's entry stored under the key; envname becomes
                             // the environment variable name.
                             realvalue = data.GetStrParam(Convert.ToString(toProperty.GetValue(to)));
-                            envvalue = Convert.ToString(toProperty.GetValue(to));
+                            envname = Convert.ToString(toProperty.GetValue(to));
 
                             // A key such as "LAGER5300_V" becomes "LAGER5300-V" and then "5300-V";
                             // "LAGER5303" becomes "5303".
-                            if (envvalue.StartsWith("LAGER") == true && envvalue.Contains("_V") == true)
-                                envvalue = envvalue.Replace("_V", "-V");
+                            if (envname.StartsWith("LAGER") == true && envname.Contains("_V") == true)
+                                envname = envname.Replace("_V", "-V");
 
-                            envvalue = envvalue.Replace("LAGER", "");
+                            envname = envname.Replace("LAGER", "");
                         }
                         catch (Exception e)
                         {
@@ -120,8 +120,8 @@ namespace VVSDirectUI
                             // get the full name only, and any other host gets nothing.
                             if (GblVal.ParentModuleName.ToLower().Equals("acad") == true)
                             {
-                                GblVal.acadLT_setenv(envvalue, realvalue);
-                                var shortstr = getShortName(envvalue);
+                                GblVal.acadLT_setenv(envname, realvalue);
+                                var shortstr = getShortName(envname);
                                 if (shortstr != null)
                                 {
                                     GblVal.acadLT_setenv(shortstr, realvalue);
@@ -129,11 +129,11 @@ namespace VVSDirectUI
                             }
                             else if (GblVal.ParentModuleName.ToLower().Equals("zwcad") == true)
                             {
-                                GblVal.acadLT_setenv(envvalue, realvalue);
+                                GblVal.acadLT_setenv(envname, realvalue);
                             }
                             else if (GblVal.ParentModuleName.ToLower().Equals("icad") == true)
                             {
-                                GblVal.acadLT_setenv(envvalue, realvalue);
+                                GblVal.acadLT_setenv(envname, realvalue);
                             }
                         }
                         catch (Exception e)
@@ -144,7 +144,7 @@ namespace VVSDirectUI
                         // The VALUE field is found by removing "ENV" (case-sensitive) and
                         // appending "value", then comparing case-insensitively. For example,
                         // COLTXTENV gives "coltxtvalue", which matches COLTXTVALUE.
-                        FieldInfo bFADValue = values.Where(ifield => ifield.Name.ToLower().Equals(envitemname.Replace("ENV", "").ToLower() + "value")).SingleOrDefault();
+                        FieldInfo valueField = values.Where(ifield => ifield.Name.ToLower().Equals(envitemname.Replace("ENV", "").ToLower() + "value")).SingleOrDefault();
                         try
                         {
 
@@ -152,9 +152,9 @@ namespace VVSDirectUI
                             // "False" in any case; other text throws, and the catch below reports
                             // it.
                             if (Convert.ToString(toProperty.GetValue(to)).ToUpper() == "RADIOROTATEON" || Convert.ToString(toProperty.GetValue(to)).ToUpper() == "RADIOROTATEOFF")
-                                bFADValue.SetValue(to, bool.Parse(realvalue));
+                                valueField.SetValue(to, bool.Parse(realvalue));
                             else
-                                bFADValue.SetValue(to, realvalue);
+                                valueField.SetValue(to, realvalue);
                         }
                         catch (Exception e)
                         {
