@@ -13,7 +13,6 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using System.IO;
-using iutility;
 using System.Text;
 using System.Windows.Forms;
 
