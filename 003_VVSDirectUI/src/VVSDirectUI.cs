@@ -686,10 +686,10 @@ namespace VVSDirectUI
 		{
 			try
 			{
-				string text = Path.Combine(iutility.GblVal.AppPath, "log");
-				if (!Directory.Exists(text))
+				string logFolder = Path.Combine(iutility.GblVal.AppPath, "log");
+				if (!Directory.Exists(logFolder))
 				{
-					Directory.CreateDirectory(text);
+					Directory.CreateDirectory(logFolder);
 				}
 				if (log == null)
 				{
@@ -699,20 +699,20 @@ namespace VVSDirectUI
 				// message box for them.
 				if (ex is iutility.CustomException)
 				{
-					iutility.CustomException ex2 = (iutility.CustomException)ex;
-					log.SystemLog(ex2);
+					iutility.CustomException customException = (iutility.CustomException)ex;
+					log.SystemLog(customException);
 					return;
 				}
 				// hh is the 12-hour clock with no AM/PM marker, so a time of 14:05:09 prints as
 				// 02:05:09.
-				string text2 = DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss") + " >> " + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine;
-				MessageBox.Show(text2, GblVal.productname);
+				string message = DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss") + " >> " + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine;
+				MessageBox.Show(message, GblVal.productname);
 			}
-			catch (Exception ex3)
+			catch (Exception reportFailure)
 			{
 				// Failures while reporting, such as a log folder that cannot be created, are shown
 				// with their type name rather than passed to the caller.
-				MessageBox.Show(ex3.Message + " " + ex3.GetType().ToString());
+				MessageBox.Show(reportFailure.Message + " " + reportFailure.GetType().ToString());
 			}
 		}
 	}
