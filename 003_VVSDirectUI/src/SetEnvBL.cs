@@ -222,8 +222,6 @@ namespace VVSDirectUI
         private void SetBLTScaleFactor(Object to, DataMap data, FieldInfo[] fields, FieldInfo[] values, XmlDocument xml)
         {
             string vltscale = data.GetStrParam("VLTSCALEFACTOR");
-            StringBuilder vltscalebuild = new StringBuilder();
-            vltscalebuild.Append(vltscale);
 
             if (GblVal.ParentModuleName.ToLower().Equals("acad") == true)
             {
@@ -266,8 +264,6 @@ namespace VVSDirectUI
 
 
             string vscale = data.GetStrParam("VSCALEFACTOR");
-            StringBuilder vscalebuild = new StringBuilder();
-            vscalebuild.Append(vscale);
 
             if (GblVal.ParentModuleName.ToLower().Equals("acad") == true)
             {
@@ -291,8 +287,6 @@ namespace VVSDirectUI
         private void SetTextStyle(object to, DataMap data, FieldInfo[] fields, FieldInfo[] values, XmlDocument xml)
         {
             string vtext = data.GetStrParam("VTEXTSTYLE");
-            StringBuilder vtextbuild = new StringBuilder();
-            vtextbuild.Append(vtext);
             try
             {
                 if (GblVal.ParentModuleName.ToLower().Equals("acad") == true)
@@ -323,14 +317,11 @@ namespace VVSDirectUI
         private void SetTEXTHOJD(object to, DataMap data, FieldInfo[] fields, FieldInfo[] values, XmlDocument xml)
         {
             string texthd = data.GetStrParam("TEXTHOJD");
-            Double hdtext = 0;
             DataMap p = DLLWraper.GetTexHeightList();
 
             iutility.Properties.HDTEXTVALUE = p[texthd].ToString();
             if (GblVal.ParentModuleName.ToLower().Equals("acad") == true)
             {
-                StringBuilder sb = new StringBuilder(1000);
-
                 // COLTXTVALUE is not assigned in this method, so the host and the XML get whatever
                 // that static field already holds.
                 GblVal.acadLT_setenv(Properties.COLTXTENV, iutility.Properties.COLTXTVALUE);

@@ -58,8 +58,6 @@ namespace VVSDirectUI
                 // follow ctl.Name in variablename; the entry's text then picks which system button
                 // to click.
                 string[] systemKeys = { "Avlopp 51", "Tappvatten 52", "Sprinkler 53", "Gas/Tryckluft 54", "Kyla 55", "Värme 56", "Ventilation 57", "Styr & Regler 8" , "KNX 58" };
-                string[] arr = { "1", "2", "3", "4", "5", "6", "7", "8" , "9", "10" };
-                string variablename1;
 
                 // Layer controls sit two levels inside a system panel, so the grandparent's name
                 // tells which system button must be clicked before the field can be shown.
@@ -158,14 +156,12 @@ namespace VVSDirectUI
                     SetFocus(ctl);
                     return;
                 }
-                variablename1 = ctl.Name;
                 // Tries each system suffix in order. For example, with ctl.Name "X" and
                 // variablename "X513", the "Avlopp 51" entry matches because "X513" starts with
                 // "X51".
                 foreach (var word in systemKeys)
                 {
                     string word1 = word.Split(' ').Last();
-                    variablename1 = ctl.Name + word.Split(' ').Last();
                     // Entries whose suffix does not follow the control name are skipped, so at
                     // most the first matching system is used.
                     if (!variablename.StartsWith(ctl.Name + word1))
@@ -181,15 +177,12 @@ namespace VVSDirectUI
                     if (variablename.EndsWith("R"))
                     {
                         num = Convert.ToInt32(variablename.Substring(variablename.Length - 2).Replace("R", string.Empty));
-
-                        variablename1 = ctl.Name + "R";
                     }
                     else
                     {
                         // Other names carry the class digit as their last character, so "X513"
                         // gives num 3.
                         num = Convert.ToInt32(variablename.Substring(variablename.Length - 1));
-                        variablename1 = ctl.Name;
                     }
 
                     string[] specialstr = { "SysName", "LayCol", "SysCol", "LayLT", "SysLT", "LayDetD", "LayColD", "SysColC" };

@@ -693,8 +693,6 @@ namespace VVSDirectUI
         /// </summary>
         public static bool IsValidNumber(string variable, string value)
         {
-            string InvChars = @"^[0-9]\d*(\.\d+)?$";
-            double number = 0;
             bool IsValid = false;
             try
             {

@@ -66,7 +66,6 @@ namespace VVSDirectUI
         /// </summary>
         Hashtable savedata = new Hashtable();
         int previoustabindex;
-        List<TabPage> klasstabs;
         Button ButtonToRestore;
         string vvs_activesystemkey;
         #endregion
