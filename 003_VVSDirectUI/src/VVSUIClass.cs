@@ -1242,9 +1242,9 @@ namespace VVSDirectUI
             GblVal.acadexe = GblVal.LocalConfiguration.AppSettings.Settings["acadexe"].Value;
             iutility.GblVal.acadexe = GblVal.acadexe;
             iutility.GblVal.ParentModuleName = GblVal.ParentModuleName;
-            string adobepath = iutility.GblVal.AppPath + "\\" + "IxdeRoVVSManual.exe";
+            string manualexepath = iutility.GblVal.AppPath + "\\" + "IxdeRoVVSManual.exe";
             System.Diagnostics.Process process = new System.Diagnostics.Process();
-            process.StartInfo.FileName = adobepath;
+            process.StartInfo.FileName = manualexepath;
             process.Start();
             
         }
@@ -1637,12 +1637,12 @@ namespace VVSDirectUI
             iutility.GblVal.AppPath = GblVal.LocalConfiguration.AppSettings.Settings["configPath"].Value;
             XmlDocument Settingsdoc = new XmlDocument();
             Settingsdoc.Load(iutility.GblVal.AppPath + "\\VVSLTCustomSettings.config");
-            XmlNodeList grplist = Settingsdoc.GetElementsByTagName("VARIABLE");
-            foreach (XmlNode grpnode in grplist)
+            XmlNodeList varlist = Settingsdoc.GetElementsByTagName("VARIABLE");
+            foreach (XmlNode varnode in varlist)
             {
-                string str1 = grpnode.Attributes["NAME"].InnerXml;
-                string str2 = grpnode.Attributes["VALUE"].InnerXml;
-                GblVal.acadLT_setenv(str1, str2); 
+                string varname = varnode.Attributes["NAME"].InnerXml;
+                string varvalue = varnode.Attributes["VALUE"].InnerXml;
+                GblVal.acadLT_setenv(varname, varvalue); 
             }
             
         }
